@@ -292,9 +292,9 @@ public class InstantTransmission : IActionListener
         }
         // Callers must ensure charFocus is set. MenuButton only offers this action when focus is
         // non-null and its ID is above zero.
-        InstantTransmissionList.List.Add(new InstantTransmissionList(Char.myCharz().charFocus.Name(), Char.myCharz().charFocus.charID));
+        InstantTransmissionList.List.Add(new InstantTransmissionList(Char.myCharz().charFocus.cName, Char.myCharz().charFocus.charID));
         Save();
-        GameScr.info1.addInfo(InfoText.Add + InfoText.Enter + Char.myCharz().charFocus.Name(), 0);
+        GameScr.info1.addInfo(InfoText.Add + InfoText.Enter + Char.myCharz().charFocus.cName, 0);
     }
     private void Delete()
     {
@@ -362,10 +362,10 @@ public class InstantTransmission : IActionListener
                         }
                         else if (Char.myCharz().arrItemBag[i].template.name.Contains(Text.Yardrat) || Char.myCharz().arrItemBody[5].template.name.Contains(Text.Yardrat))
                         {
+                            autoTeleport = true;
+                            new Thread(new ThreadStart(InstantTransmissionAuto)).Start();
                             for (int T = 0; T < InstantTransmissionListAuto.List.Count; T++)
                             {
-                                autoTeleport = true;
-                                new Thread(new ThreadStart(InstantTransmissionAuto)).Start();
                                 GameScr.info1.addInfo(InfoText.follow_KI + InfoText.Enter + InstantTransmissionListAuto.List[T].Name, 0);
                             }
                             break;
@@ -418,7 +418,7 @@ public class InstantTransmission : IActionListener
                 {
                     autoTeleport = true;
                     new Thread(new ThreadStart(TeleportAuto)).Start();
-                    GameScr.info1.addInfo(InfoText.follow_KI + InfoText.Enter + Char.myCharz().charFocus.Name(), 0);
+                    GameScr.info1.addInfo(InfoText.follow_KI + InfoText.Enter + Char.myCharz().charFocus.cName, 0);
                     break;
                 }
             }

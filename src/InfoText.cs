@@ -1,0 +1,54 @@
+/// <summary>
+/// Messages, text pieces and formats of the mod. T is the separator written between saved fields
+/// and t the same separator as a char, read back by Split. A server boss line reads
+/// "BOSS name vừa xuất hiện tại place khu vực N": NotificationBoss turns " " + TimeAgo into
+/// " " + V + T, so the entry splits into boss, place and the time written with TimeFormats.
+/// </summary>
+public class InfoText
+{
+    public static char t = '|';
+    public static string T = t.ToString();
+    public static string Empty = " ";
+    public static string J = ":";
+    public static string A = "+";
+    public static string X = "/";
+    public static string F = "%";
+    public static string O1 = "(";
+    public static string O2 = ")";
+    public static string L1 = "[";
+    public static string L2 = "]";
+    public static string W = "\"";
+    public static string H = "#";
+    public static string Enter = ": ";
+    public static string Khu = "Khu";
+    public static string BOSS = "BOSS";
+    public static string TimeAgo = "vừa xuất hiện tại";
+    public static string V = "xuất hiện tại";
+    public static string zona = "khu vực";
+    public static string khu = "khu";
+    public static string TimeFormats = "yyyy-MM-dd HH:mm:ss";
+    public static string second = "giây";
+    public static string minute = "phút";
+    public static string before = "trước";
+    public static string checkBoss = "Thông báo Boss";
+    public static string lowGraphic = "lowGraphic";
+    public static string Show = "Đã hiện";
+    public static string Hide = "Đã ẩn";
+    public static string OFFInfo = "Đã tắt thông tin, mở lại trò chơi để áp dụng";
+    public static string Add = "Đã thêm";
+    public static string Delete = "Đã xóa";
+    public static string Cancel = "Đã hủy tự động dịch chuyển";
+    public static string CancelFocus = "Hủy theo dõi";
+    public static string checkKI = "Theo dõi";
+    public static string follow_KI = "Đang theo dõi";
+    public static string followfalse_KI = "Không thể theo dõi";
+    public static string checkList = "đã có trong danh sách";
+    public static string emptyList = "Danh sách trống";
+    public static string TeleportAuto = "Danh sách tự động trống, hãy sửa tệp danh sách";
+    public static string DeleteListTeleport = "Đã xóa danh sách dịch chuyển";
+    public static string DeleteListTeleportAuto = "Đã xóa danh sách tự động";
+    public static string DeleteAllList = "Đã xóa tất cả danh sách";
+    public static string checkCostume = "Hãy mặc một cải trang trước khi theo dõi";
+    public static string checkYardrat = "Không tìm thấy trang phục Yardrat trong hành trang";
+    public static string checkFocusPlayer = "Hãy chọn một người chơi";
+}
