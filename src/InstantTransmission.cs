@@ -26,6 +26,10 @@ public class InstantTransmission : IActionListener
     /// </summary>
     public static bool autoTeleport = false;
     /// <summary>
+    /// The latest follow thread; an older one stops at its next wake-up.
+    /// </summary>
+    private static Thread follow;
+    /// <summary>
     /// Entry of the manual jump list, kept in memory and in the Link.Teleport file.
     /// </summary>
     public struct InstantTransmissionList
@@ -228,9 +232,11 @@ public class InstantTransmission : IActionListener
             }
             else if (!Char.myCharz().arrItemBody[5].template.name.Contains(Text.Yardrat))
             {
-                Service.gI().getItem(4, Yardrat());
+                // The worn costume takes the Yardrat's bag slot, so that slot puts it back on.
+                sbyte slot = Yardrat();
+                Service.gI().getItem(4, slot);
                 Service.gI().gotoPlayer(CharID);
-                Service.gI().getItem(4, Yardrat());
+                Service.gI().getItem(4, slot);
             }
         }
         catch
@@ -245,7 +251,7 @@ public class InstantTransmission : IActionListener
     private void TeleportAuto()
     {
         var CharID = Char.myCharz().charFocus.charID;
-        while (autoTeleport)
+        while (autoTeleport && follow == Thread.CurrentThread)
         {
             // Jumps only when the target is not in the current map. Otherwise it just waits for
             // the next check.
@@ -262,7 +268,7 @@ public class InstantTransmission : IActionListener
     /// </summary>
     private void InstantTransmissionAuto()
     {
-        while (autoTeleport)
+        while (autoTeleport && follow == Thread.CurrentThread)
         {
             for (int i = 0; i < InstantTransmissionListAuto.List.Count; i++)
             {
@@ -360,10 +366,10 @@ public class InstantTransmission : IActionListener
                             InfoMod.Info(null, InfoText.checkCostume, Text.OK, null, InfoMod.gI(), 1, 0, 1, 1);
                             break;
                         }
-                        else if (Char.myCharz().arrItemBag[i].template.name.Contains(Text.Yardrat) || Char.myCharz().arrItemBody[5].template.name.Contains(Text.Yardrat))
+                        else if (Char.myCharz().arrItemBody[5].template.name.Contains(Text.Yardrat) || Char.myCharz().arrItemBag[i].template.name.Contains(Text.Yardrat))
                         {
                             autoTeleport = true;
-                            new Thread(new ThreadStart(InstantTransmissionAuto)).Start();
+                            (follow = new Thread(new ThreadStart(InstantTransmissionAuto))).Start();
                             for (int T = 0; T < InstantTransmissionListAuto.List.Count; T++)
                             {
                                 GameScr.info1.addInfo(InfoText.follow_KI + InfoText.Enter + InstantTransmissionListAuto.List[T].Name, 0);
@@ -414,10 +420,10 @@ public class InstantTransmission : IActionListener
                     InfoMod.Info(null, InfoText.checkCostume, Text.OK, null, InfoMod.gI(), 1, 0, 1, 1);
                     break;
                 }
-                else if (Char.myCharz().arrItemBag[i].template.name.Contains(Text.Yardrat) || Char.myCharz().arrItemBody[5].template.name.Contains(Text.Yardrat))
+                else if (Char.myCharz().arrItemBody[5].template.name.Contains(Text.Yardrat) || Char.myCharz().arrItemBag[i].template.name.Contains(Text.Yardrat))
                 {
                     autoTeleport = true;
-                    new Thread(new ThreadStart(TeleportAuto)).Start();
+                    (follow = new Thread(new ThreadStart(TeleportAuto))).Start();
                     GameScr.info1.addInfo(InfoText.follow_KI + InfoText.Enter + Char.myCharz().charFocus.cName, 0);
                     break;
                 }

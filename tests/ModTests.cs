@@ -252,6 +252,12 @@ public class ModTests
         It.perform(6, null);
         Assert.Equal(InfoText.checkCostume, ChatPopup.serverChatPopUp.says);
         Assert.False(InstantTransmission.autoTeleport);
+
+        me.arrItemBody[5] = yardrat;
+        me.arrItemBag = new[] { null, other };
+        It.perform(6, null);
+        Assert.True(InstantTransmission.autoTeleport);
+        It.perform(7, null);
     }
 
     [Fact]
@@ -271,6 +277,12 @@ public class ModTests
         Selection.gI().perform(52, null);
         Assert.False(InstantTransmission.autoTeleport);
         Thread.Sleep(2100);
+
+        me.arrItemBody[5] = yardrat;
+        me.arrItemBag = new[] { null, other };
+        Selection.gI().perform(52, null);
+        Assert.True(InstantTransmission.autoTeleport);
+        Selection.gI().perform(52, null);
 
         Selection.gI().perform(53, null);
         Assert.Contains("[url] " + Link.TeleportAuto, shown.ToString());
