@@ -68,48 +68,48 @@ public class InfoMod : IActionListener
         paint.drawImage(Logo, GameCanvas.w / 2, 1, 1);
         if (information)
         {
-            mFont.tahoma_7b_white.drawString(paint, "[" + TileMap.mapID + "]" + TileMap.mapName + " - " + TileMap.mapNames[TileMap.mapID] + InfoText.Empty + InfoText.T + InfoText.Empty + InfoText.Khu + InfoText.J + InfoText.Empty + TileMap.zoneID, 15, 110, mFont.LEFT);
+            mFont.tahoma_7b_white.drawString(paint, "[" + TileMap.mapID + "]" + TileMap.mapName + " - " + TileMap.mapNames[TileMap.mapID] + InfoText.Space + InfoText.Separator + InfoText.Space + InfoText.Khu + InfoText.Colon + InfoText.Space + TileMap.zoneID, 15, 110, mFont.LEFT);
             // At most one of the three blocks draws. While isNhapThe is set, own stats show
             // whenever MyInfo is on and the pet panel is never drawn.
             if (MyInfo && !PetInfo || MyInfo && Char.myCharz().isNhapThe)
             {
-                mFont.tahoma_7_blue1.drawString(paint, Text.Master + InfoText.Empty + InfoText.L1 + Char.myCharz().cName + InfoText.L2, 15, 125, mFont.LEFT, mFont.tahoma_7_grey);
+                mFont.tahoma_7_blue1.drawString(paint, Text.Master + InfoText.Space + InfoText.OpenBracket + Char.myCharz().cName + InfoText.CloseBracket, 15, 125, mFont.LEFT, mFont.tahoma_7_grey);
                 // Gain over the stored baseline, e.g. cPower 1,500,000 with Me 1,200,000 shows
                 // 300,000.
-                color.drawString(paint, Text.Power + InfoText.J + InfoText.Empty + NinjaUtil.getMoneys(Char.myCharz().cPower) + InfoText.Empty + InfoText.O1 + InfoText.A + NinjaUtil.getMoneys(Char.myCharz().cPower - Me) + InfoText.O2, 15, 135, mFont.LEFT, mFont.tahoma_7_grey);
-                color.drawString(paint, Text.Potential + InfoText.J + InfoText.Empty + NinjaUtil.getMoneys(Char.myCharz().cTiemNang), 15, 145, mFont.LEFT, mFont.tahoma_7_grey);
+                color.drawString(paint, Text.Power + InfoText.Colon + InfoText.Space + NinjaUtil.getMoneys(Char.myCharz().cPower) + InfoText.Space + InfoText.OpenParen + InfoText.Plus + NinjaUtil.getMoneys(Char.myCharz().cPower - Me) + InfoText.CloseParen, 15, 135, mFont.LEFT, mFont.tahoma_7_grey);
+                color.drawString(paint, Text.Potential + InfoText.Colon + InfoText.Space + NinjaUtil.getMoneys(Char.myCharz().cTiemNang), 15, 145, mFont.LEFT, mFont.tahoma_7_grey);
                 // Percent is rounded, e.g. 750 of 1000 shows 75. Float division means a zero
                 // cHPFull gives NaN or Infinity instead of throwing.
-                color.drawString(paint, Text.HP + InfoText.J + InfoText.Empty + NinjaUtil.getMoneys(Char.myCharz().cHP) + InfoText.Empty + InfoText.X + InfoText.Empty + NinjaUtil.getMoneys(Char.myCharz().cHPFull) + InfoText.Empty + InfoText.O1 + Mathf.Round((float)Char.myCharz().cHP / (float)Char.myCharz().cHPFull * 100).ToString() + InfoText.F + InfoText.O2, 15, 155, mFont.LEFT, mFont.tahoma_7_grey);
-                color.drawString(paint, Text.KI + InfoText.J + InfoText.Empty + NinjaUtil.getMoneys(Char.myCharz().cMP) + InfoText.Empty + InfoText.X + InfoText.Empty + NinjaUtil.getMoneys(Char.myCharz().cMPFull) + InfoText.Empty + InfoText.O1 + Mathf.Round((float)Char.myCharz().cMP / (float)Char.myCharz().cMPFull * 100).ToString() + InfoText.F + InfoText.O2, 15, 165, mFont.LEFT, mFont.tahoma_7_grey);
-                color.drawString(paint, Text.Dame + InfoText.J + InfoText.Empty + NinjaUtil.getMoneys(Char.myCharz().cDamFull), 15, 175, mFont.LEFT, mFont.tahoma_7_grey);
+                color.drawString(paint, Text.HP + InfoText.Colon + InfoText.Space + NinjaUtil.getMoneys(Char.myCharz().cHP) + InfoText.Space + InfoText.Slash + InfoText.Space + NinjaUtil.getMoneys(Char.myCharz().cHPFull) + InfoText.Space + InfoText.OpenParen + Mathf.Round((float)Char.myCharz().cHP / (float)Char.myCharz().cHPFull * 100).ToString() + InfoText.Percent + InfoText.CloseParen, 15, 155, mFont.LEFT, mFont.tahoma_7_grey);
+                color.drawString(paint, Text.KI + InfoText.Colon + InfoText.Space + NinjaUtil.getMoneys(Char.myCharz().cMP) + InfoText.Space + InfoText.Slash + InfoText.Space + NinjaUtil.getMoneys(Char.myCharz().cMPFull) + InfoText.Space + InfoText.OpenParen + Mathf.Round((float)Char.myCharz().cMP / (float)Char.myCharz().cMPFull * 100).ToString() + InfoText.Percent + InfoText.CloseParen, 15, 165, mFont.LEFT, mFont.tahoma_7_grey);
+                color.drawString(paint, Text.Dame + InfoText.Colon + InfoText.Space + NinjaUtil.getMoneys(Char.myCharz().cDamFull), 15, 175, mFont.LEFT, mFont.tahoma_7_grey);
             }
             if (PetInfo && !MyInfo && !Char.myCharz().isNhapThe)
             {
                 // statusPet has four entries, so petStatus must be 0 to 3. This line is not inside
                 // a try.
-                mFont.tahoma_7_blue1.drawString(paint, Text.Pet + InfoText.Empty + InfoText.L1 + statusPet[Char.myPetz().petStatus] + InfoText.L2, 15, 125, mFont.LEFT, mFont.tahoma_7_grey);
-                color.drawString(paint, Text.Power + InfoText.J + InfoText.Empty + NinjaUtil.getMoneys(Char.myPetz().cPower) + InfoText.Empty + InfoText.O1 + InfoText.A + NinjaUtil.getMoneys(Char.myPetz().cPower - Pet) + InfoText.O2, 15, 135, mFont.LEFT, mFont.tahoma_7_grey);
-                color.drawString(paint, Text.Potential + InfoText.J + InfoText.Empty + NinjaUtil.getMoneys(Char.myPetz().cTiemNang), 15, 145, mFont.LEFT, mFont.tahoma_7_grey);
-                color.drawString(paint, Text.HP + InfoText.J + InfoText.Empty + NinjaUtil.getMoneys(Char.myPetz().cHP) + InfoText.Empty + InfoText.X + InfoText.Empty + NinjaUtil.getMoneys(Char.myPetz().cHPFull) + InfoText.Empty + InfoText.O1 + Mathf.Round((float)Char.myPetz().cHP / (float)Char.myPetz().cHPFull * 100).ToString() + InfoText.F + InfoText.O2, 15, 155, mFont.LEFT, mFont.tahoma_7_grey);
-                color.drawString(paint, Text.KI + InfoText.J + InfoText.Empty + NinjaUtil.getMoneys(Char.myPetz().cMP) + InfoText.Empty + InfoText.X + InfoText.Empty + NinjaUtil.getMoneys(Char.myPetz().cMPFull) + InfoText.Empty + InfoText.O1 + Mathf.Round((float)Char.myPetz().cMP / (float)Char.myPetz().cMPFull * 100).ToString() + InfoText.F + InfoText.O2, 15, 165, mFont.LEFT, mFont.tahoma_7_grey);
-                color.drawString(paint, Text.Dame + InfoText.J + InfoText.Empty + NinjaUtil.getMoneys(Char.myPetz().cDamFull), 15, 175, mFont.LEFT, mFont.tahoma_7_grey);
+                mFont.tahoma_7_blue1.drawString(paint, Text.Pet + InfoText.Space + InfoText.OpenBracket + statusPet[Char.myPetz().petStatus] + InfoText.CloseBracket, 15, 125, mFont.LEFT, mFont.tahoma_7_grey);
+                color.drawString(paint, Text.Power + InfoText.Colon + InfoText.Space + NinjaUtil.getMoneys(Char.myPetz().cPower) + InfoText.Space + InfoText.OpenParen + InfoText.Plus + NinjaUtil.getMoneys(Char.myPetz().cPower - Pet) + InfoText.CloseParen, 15, 135, mFont.LEFT, mFont.tahoma_7_grey);
+                color.drawString(paint, Text.Potential + InfoText.Colon + InfoText.Space + NinjaUtil.getMoneys(Char.myPetz().cTiemNang), 15, 145, mFont.LEFT, mFont.tahoma_7_grey);
+                color.drawString(paint, Text.HP + InfoText.Colon + InfoText.Space + NinjaUtil.getMoneys(Char.myPetz().cHP) + InfoText.Space + InfoText.Slash + InfoText.Space + NinjaUtil.getMoneys(Char.myPetz().cHPFull) + InfoText.Space + InfoText.OpenParen + Mathf.Round((float)Char.myPetz().cHP / (float)Char.myPetz().cHPFull * 100).ToString() + InfoText.Percent + InfoText.CloseParen, 15, 155, mFont.LEFT, mFont.tahoma_7_grey);
+                color.drawString(paint, Text.KI + InfoText.Colon + InfoText.Space + NinjaUtil.getMoneys(Char.myPetz().cMP) + InfoText.Space + InfoText.Slash + InfoText.Space + NinjaUtil.getMoneys(Char.myPetz().cMPFull) + InfoText.Space + InfoText.OpenParen + Mathf.Round((float)Char.myPetz().cMP / (float)Char.myPetz().cMPFull * 100).ToString() + InfoText.Percent + InfoText.CloseParen, 15, 165, mFont.LEFT, mFont.tahoma_7_grey);
+                color.drawString(paint, Text.Dame + InfoText.Colon + InfoText.Space + NinjaUtil.getMoneys(Char.myPetz().cDamFull), 15, 175, mFont.LEFT, mFont.tahoma_7_grey);
             }
             if (MyInfo && PetInfo && !Char.myCharz().isNhapThe)
             {
-                mFont.tahoma_7_blue1.drawString(paint, Text.Master + InfoText.Empty + InfoText.L1 + Char.myCharz().cName + InfoText.L2, 15, 125, mFont.LEFT, mFont.tahoma_7_grey);
-                color.drawString(paint, Text.Power + InfoText.J + InfoText.Empty + NinjaUtil.getMoneys(Char.myCharz().cPower) + InfoText.Empty + InfoText.O1 + InfoText.A + NinjaUtil.getMoneys(Char.myCharz().cPower - Me) + InfoText.O2, 15, 135, mFont.LEFT, mFont.tahoma_7_grey);
-                color.drawString(paint, Text.Potential + InfoText.J + InfoText.Empty + NinjaUtil.getMoneys(Char.myCharz().cTiemNang), 15, 145, mFont.LEFT, mFont.tahoma_7_grey);
-                color.drawString(paint, Text.HP + InfoText.J + InfoText.Empty + NinjaUtil.getMoneys(Char.myCharz().cHP) + InfoText.Empty + InfoText.X + InfoText.Empty + NinjaUtil.getMoneys(Char.myCharz().cHPFull) + InfoText.Empty + InfoText.O1 + Mathf.Round((float)Char.myCharz().cHP / (float)Char.myCharz().cHPFull * 100).ToString() + InfoText.F + InfoText.O2, 15, 155, mFont.LEFT, mFont.tahoma_7_grey);
-                color.drawString(paint, Text.KI + InfoText.J + InfoText.Empty + NinjaUtil.getMoneys(Char.myCharz().cMP) + InfoText.Empty + InfoText.X + InfoText.Empty + NinjaUtil.getMoneys(Char.myCharz().cMPFull) + InfoText.Empty + InfoText.O1 + Mathf.Round((float)Char.myCharz().cMP / (float)Char.myCharz().cMPFull * 100).ToString() + InfoText.F + InfoText.O2, 15, 165, mFont.LEFT, mFont.tahoma_7_grey);
+                mFont.tahoma_7_blue1.drawString(paint, Text.Master + InfoText.Space + InfoText.OpenBracket + Char.myCharz().cName + InfoText.CloseBracket, 15, 125, mFont.LEFT, mFont.tahoma_7_grey);
+                color.drawString(paint, Text.Power + InfoText.Colon + InfoText.Space + NinjaUtil.getMoneys(Char.myCharz().cPower) + InfoText.Space + InfoText.OpenParen + InfoText.Plus + NinjaUtil.getMoneys(Char.myCharz().cPower - Me) + InfoText.CloseParen, 15, 135, mFont.LEFT, mFont.tahoma_7_grey);
+                color.drawString(paint, Text.Potential + InfoText.Colon + InfoText.Space + NinjaUtil.getMoneys(Char.myCharz().cTiemNang), 15, 145, mFont.LEFT, mFont.tahoma_7_grey);
+                color.drawString(paint, Text.HP + InfoText.Colon + InfoText.Space + NinjaUtil.getMoneys(Char.myCharz().cHP) + InfoText.Space + InfoText.Slash + InfoText.Space + NinjaUtil.getMoneys(Char.myCharz().cHPFull) + InfoText.Space + InfoText.OpenParen + Mathf.Round((float)Char.myCharz().cHP / (float)Char.myCharz().cHPFull * 100).ToString() + InfoText.Percent + InfoText.CloseParen, 15, 155, mFont.LEFT, mFont.tahoma_7_grey);
+                color.drawString(paint, Text.KI + InfoText.Colon + InfoText.Space + NinjaUtil.getMoneys(Char.myCharz().cMP) + InfoText.Space + InfoText.Slash + InfoText.Space + NinjaUtil.getMoneys(Char.myCharz().cMPFull) + InfoText.Space + InfoText.OpenParen + Mathf.Round((float)Char.myCharz().cMP / (float)Char.myCharz().cMPFull * 100).ToString() + InfoText.Percent + InfoText.CloseParen, 15, 165, mFont.LEFT, mFont.tahoma_7_grey);
                 // In the combined layout the pet section starts at 180 and the master damage row
                 // is left out.
-                mFont.tahoma_7_blue1.drawString(paint, Text.Pet + InfoText.Empty + InfoText.L1 + statusPet[Char.myPetz().petStatus] + InfoText.L2, 15, 180, mFont.LEFT, mFont.tahoma_7_grey);
-                color.drawString(paint, Text.Power + InfoText.J + InfoText.Empty + NinjaUtil.getMoneys(Char.myPetz().cPower) + InfoText.Empty + InfoText.O1 + InfoText.A + NinjaUtil.getMoneys(Char.myPetz().cPower - Pet) + InfoText.O2, 15, 190, mFont.LEFT, mFont.tahoma_7_grey);
-                color.drawString(paint, Text.Potential + InfoText.J + InfoText.Empty + NinjaUtil.getMoneys(Char.myPetz().cTiemNang), 15, 200, mFont.LEFT, mFont.tahoma_7_grey);
-                color.drawString(paint, Text.HP + InfoText.J + InfoText.Empty + NinjaUtil.getMoneys(Char.myPetz().cHP) + InfoText.Empty + InfoText.X + InfoText.Empty + NinjaUtil.getMoneys(Char.myPetz().cHPFull) + InfoText.Empty + InfoText.O1 + Mathf.Round((float)Char.myPetz().cHP / (float)Char.myPetz().cHPFull * 100).ToString() + InfoText.F + InfoText.O2, 15, 210, mFont.LEFT, mFont.tahoma_7_grey);
-                color.drawString(paint, Text.KI + InfoText.J + InfoText.Empty + NinjaUtil.getMoneys(Char.myPetz().cMP) + InfoText.Empty + InfoText.X + InfoText.Empty + NinjaUtil.getMoneys(Char.myPetz().cMPFull) + InfoText.Empty + InfoText.O1 + Mathf.Round((float)Char.myPetz().cMP / (float)Char.myPetz().cMPFull * 100).ToString() + InfoText.F + InfoText.O2, 15, 220, mFont.LEFT, mFont.tahoma_7_grey);
-                color.drawString(paint, Text.Dame + InfoText.J + InfoText.Empty + NinjaUtil.getMoneys(Char.myPetz().cDamFull), 15, 230, mFont.LEFT, mFont.tahoma_7_grey);
+                mFont.tahoma_7_blue1.drawString(paint, Text.Pet + InfoText.Space + InfoText.OpenBracket + statusPet[Char.myPetz().petStatus] + InfoText.CloseBracket, 15, 180, mFont.LEFT, mFont.tahoma_7_grey);
+                color.drawString(paint, Text.Power + InfoText.Colon + InfoText.Space + NinjaUtil.getMoneys(Char.myPetz().cPower) + InfoText.Space + InfoText.OpenParen + InfoText.Plus + NinjaUtil.getMoneys(Char.myPetz().cPower - Pet) + InfoText.CloseParen, 15, 190, mFont.LEFT, mFont.tahoma_7_grey);
+                color.drawString(paint, Text.Potential + InfoText.Colon + InfoText.Space + NinjaUtil.getMoneys(Char.myPetz().cTiemNang), 15, 200, mFont.LEFT, mFont.tahoma_7_grey);
+                color.drawString(paint, Text.HP + InfoText.Colon + InfoText.Space + NinjaUtil.getMoneys(Char.myPetz().cHP) + InfoText.Space + InfoText.Slash + InfoText.Space + NinjaUtil.getMoneys(Char.myPetz().cHPFull) + InfoText.Space + InfoText.OpenParen + Mathf.Round((float)Char.myPetz().cHP / (float)Char.myPetz().cHPFull * 100).ToString() + InfoText.Percent + InfoText.CloseParen, 15, 210, mFont.LEFT, mFont.tahoma_7_grey);
+                color.drawString(paint, Text.KI + InfoText.Colon + InfoText.Space + NinjaUtil.getMoneys(Char.myPetz().cMP) + InfoText.Space + InfoText.Slash + InfoText.Space + NinjaUtil.getMoneys(Char.myPetz().cMPFull) + InfoText.Space + InfoText.OpenParen + Mathf.Round((float)Char.myPetz().cMP / (float)Char.myPetz().cMPFull * 100).ToString() + InfoText.Percent + InfoText.CloseParen, 15, 220, mFont.LEFT, mFont.tahoma_7_grey);
+                color.drawString(paint, Text.Dame + InfoText.Colon + InfoText.Space + NinjaUtil.getMoneys(Char.myPetz().cDamFull), 15, 230, mFont.LEFT, mFont.tahoma_7_grey);
             }
         }
         if (notification)
@@ -123,11 +123,11 @@ public class InfoMod : IActionListener
                 // h-222 down to h-156, above the header at h-133.
                 foreach (var Bosslist in listBoss.AsEnumerable().Reverse())
                 {
-                    string[] value = Bosslist.Split(InfoText.t);
+                    string[] value = Bosslist.Split(InfoText.SeparatorChar);
 
                     // Convert.ToDateTime must read back what NotificationBoss wrote with
                     // InfoText.TimeFormats. The time is expected as the third field after
-                    // splitting on InfoText.t.
+                    // splitting on InfoText.SeparatorChar.
                     var vs = Convert.ToDateTime(value[2]);
                     var compare = DateTime.Now.Subtract(vs);
                     // Under 60 seconds shows seconds. Otherwise it shows the span's Minutes part,
@@ -152,21 +152,21 @@ public class InfoMod : IActionListener
                     {
                         c = mFont.tahoma_7_yellow;
                     }
-                    c.drawString(paint, value[0].Replace(InfoText.BOSS + InfoText.Empty, string.Empty) + value[1].Replace(InfoText.zona, InfoText.khu) + InfoText.Empty + InfoText.T + InfoText.Empty + (act < 60 ? act.ToString() + InfoText.Empty + InfoText.second + InfoText.Empty : compare.Minutes.ToString() + InfoText.Empty + InfoText.minute + InfoText.Empty) +InfoText.before, GameCanvas.w - 11, GameCanvas.h - y, mFont.RIGHT, mFont.tahoma_7b_dark);
+                    c.drawString(paint, value[0].Replace(InfoText.BOSS + InfoText.Space, string.Empty) + value[1].Replace(InfoText.zona, InfoText.khu) + InfoText.Space + InfoText.Separator + InfoText.Space + (act < 60 ? act.ToString() + InfoText.Space + InfoText.second + InfoText.Space : compare.Minutes.ToString() + InfoText.Space + InfoText.minute + InfoText.Space) +InfoText.before, GameCanvas.w - 11, GameCanvas.h - y, mFont.RIGHT, mFont.tahoma_7b_dark);
                     y = y - 11;
                 }
             }
             catch { }
-            mFont.tahoma_7b_white.drawString(paint, InfoText.checkBoss + InfoText.J, GameCanvas.w - 55, GameCanvas.h - 133, mFont.RIGHT, mFont.tahoma_7b_dark);
+            mFont.tahoma_7b_white.drawString(paint, InfoText.checkBoss + InfoText.Colon, GameCanvas.w - 55, GameCanvas.h - 133, mFont.RIGHT, mFont.tahoma_7b_dark);
             int x = 122;
             for (int i = 0; i < GameScr.vCharInMap.size(); i++)
             {
                 Char c = (Char)GameScr.vCharInMap.elementAt(i);
                 // Names containing a space count as bosses unless they start with the pet prefix,
-                // with or without InfoText.H.
-                if (c.cName.Contains(" ") && !c.cName.StartsWith(Text.Pet) && !c.cName.StartsWith(InfoText.H + Text.Pet))
+                // with or without InfoText.Hash.
+                if (c.cName.Contains(" ") && !c.cName.StartsWith(Text.Pet) && !c.cName.StartsWith(InfoText.Hash + Text.Pet))
                 {
-                    mFont.tahoma_7b_red.drawString(paint, c.cName + InfoText.Empty + InfoText.T + InfoText.Empty + Text.HP + InfoText.J + InfoText.Empty + NinjaUtil.getMoneys(c.cHP), GameCanvas.w - 11, GameCanvas.h - x, mFont.RIGHT, mFont.tahoma_7b_dark);
+                    mFont.tahoma_7b_red.drawString(paint, c.cName + InfoText.Space + InfoText.Separator + InfoText.Space + Text.HP + InfoText.Colon + InfoText.Space + NinjaUtil.getMoneys(c.cHP), GameCanvas.w - 11, GameCanvas.h - x, mFont.RIGHT, mFont.tahoma_7b_dark);
                     x = x - 11;
                 }
             }
@@ -269,7 +269,7 @@ public class InfoMod : IActionListener
                 listBoss.RemoveAt(0);
             }
             // Stored as boss text, separator, then timestamp. Paint depends on this order.
-            listBoss.Add(Boss.Replace(InfoText.Empty +InfoText.TimeAgo, InfoText.Empty + InfoText.V + InfoText.T) + InfoText.T + DateTime.Now.ToString(InfoText.TimeFormats));
+            listBoss.Add(Boss.Replace(InfoText.Space +InfoText.TimeAgo, InfoText.Space + InfoText.AppearedAt + InfoText.Separator) + InfoText.Separator + DateTime.Now.ToString(InfoText.TimeFormats));
         }
     }
     /// <summary>

@@ -1,29 +1,30 @@
 /// <summary>
-/// Messages, text pieces and formats of the mod. T is the separator written between saved fields
-/// and t the same separator as a char, read back by Split. A server boss line reads
+/// Messages, text pieces and formats of the mod. Separator is written between saved fields and
+/// SeparatorChar, the same separator as a char, is read back by Split. A server boss line reads
 /// "BOSS name vừa xuất hiện tại place khu vực N": NotificationBoss turns " " + TimeAgo into
-/// " " + V + T, so the entry splits into boss, place and the time written with TimeFormats.
+/// " " + AppearedAt + Separator, so the entry splits into boss, place and the time written with
+/// TimeFormats.
 /// </summary>
 public class InfoText
 {
-    public static char t = '|';
-    public static string T = t.ToString();
-    public static string Empty = " ";
-    public static string J = ":";
-    public static string A = "+";
-    public static string X = "/";
-    public static string F = "%";
-    public static string O1 = "(";
-    public static string O2 = ")";
-    public static string L1 = "[";
-    public static string L2 = "]";
-    public static string W = "\"";
-    public static string H = "#";
+    public static char SeparatorChar = '|';
+    public static string Separator = SeparatorChar.ToString();
+    public static string Space = " ";
+    public static string Colon = ":";
+    public static string Plus = "+";
+    public static string Slash = "/";
+    public static string Percent = "%";
+    public static string OpenParen = "(";
+    public static string CloseParen = ")";
+    public static string OpenBracket = "[";
+    public static string CloseBracket = "]";
+    public static string Quote = "\"";
+    public static string Hash = "#";
     public static string Enter = ": ";
     public static string Khu = "Khu";
     public static string BOSS = "BOSS";
     public static string TimeAgo = "vừa xuất hiện tại";
-    public static string V = "xuất hiện tại";
+    public static string AppearedAt = "xuất hiện tại";
     public static string zona = "khu vực";
     public static string khu = "khu";
     public static string TimeFormats = "yyyy-MM-dd HH:mm:ss";

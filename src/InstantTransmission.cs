@@ -153,10 +153,10 @@ public class InstantTransmission : IActionListener
             foreach (string line in File.ReadAllLines(Link.Teleport))
             {
                 // Each line is "name<separator>ID". The separator must match what Save and
-                // SaveAuto write (InfoText.T). A line without it, or with a non-numeric ID, throws
-                // here after the list has already been cleared, leaving it partly loaded. A name
-                // containing the separator also breaks parsing.
-                string[] parts = line.Split(InfoText.t);
+                // SaveAuto write (InfoText.Separator). A line without it, or with a non-numeric ID,
+                // throws here after the list has already been cleared, leaving it partly loaded. A
+                // name containing the separator also breaks parsing.
+                string[] parts = line.Split(InfoText.SeparatorChar);
                 InstantTransmissionList.List.Add(new InstantTransmissionList(parts[0], int.Parse(parts[1])));
             }
         }
@@ -165,7 +165,7 @@ public class InstantTransmission : IActionListener
             InstantTransmissionListAuto.List.Clear();
             foreach (string line in File.ReadAllLines(Link.TeleportAuto))
             {
-                string[] parts = line.Split(InfoText.t);
+                string[] parts = line.Split(InfoText.SeparatorChar);
                 InstantTransmissionListAuto.List.Add(new InstantTransmissionListAuto(parts[0], int.Parse(parts[1])));
             }
         }
@@ -179,7 +179,7 @@ public class InstantTransmission : IActionListener
         var lines = new System.Collections.Generic.List<string>();
         foreach (InstantTransmissionList item in InstantTransmissionList.List)
         {
-            lines.Add(item.Name + InfoText.T + item.ID.ToString());
+            lines.Add(item.Name + InfoText.Separator + item.ID.ToString());
         }
         if (!File.Exists(Link.TeleportAuto))
         {
@@ -192,7 +192,7 @@ public class InstantTransmission : IActionListener
         var lines = new System.Collections.Generic.List<string>();
         foreach (InstantTransmissionListAuto item in InstantTransmissionListAuto.List)
         {
-            lines.Add(item.Name + InfoText.T + item.ID.ToString());
+            lines.Add(item.Name + InfoText.Separator + item.ID.ToString());
         }
         File.WriteAllLines(Link.TeleportAuto, lines.ToArray());
     }
@@ -292,7 +292,7 @@ public class InstantTransmission : IActionListener
         {
             if (InstantTransmissionList.ID == Char.myCharz().charFocus.charID)
             {
-                InfoMod.Info(null, InfoText.W + InstantTransmissionList.Name + InfoText.W + InfoText.Empty + InfoText.checkList, Text.OK, null, InfoMod.gI(), 1, 0, 1, 1);
+                InfoMod.Info(null, InfoText.Quote + InstantTransmissionList.Name + InfoText.Quote + InfoText.Space + InfoText.checkList, Text.OK, null, InfoMod.gI(), 1, 0, 1, 1);
                 return;
             }
         }
@@ -475,9 +475,9 @@ public class InstantTransmission : IActionListener
         var list = new System.Collections.Generic.List<Mod>();
         list.Add(new Mod(Text.TeleportList, Text.Teleport, InstantTransmissionList.List.Any(), 171));
         // Both auto rows show the same autoTeleport flag because the two modes share it.
-        list.Add(new Mod(Text.AutoTeleport, InfoText.T + InfoText.Empty + Text.Status + InfoText.J + InfoText.Empty + (autoTeleport ? Text.On : Text.Off) + InfoText.Empty + InfoText.T + InfoText.Empty + InfoText.O1 + timeTeleport.ToString() + InfoText.Empty + InfoText.second + InfoText.O2, autoTeleport, 190));
-        list.Add(new Mod(Text.AutoTeleportList, InfoText.T + InfoText.Empty + Text.Status + InfoText.J + InfoText.Empty + (autoTeleport ? Text.On : Text.Off) + InfoText.Empty + InfoText.T + InfoText.Empty + InfoText.O1 + timeTeleport.ToString() + InfoText.Empty + InfoText.second + InfoText.O2, autoTeleport, 191));
-        list.Add(new Mod(Text.AutoGoHome, InfoText.T + InfoText.Empty + Text.Status + InfoText.J + InfoText.Empty + (LoadMap.GoHome ? Text.On : Text.Off) + InfoText.Empty + InfoText.T, LoadMap.GoHome, 160));
+        list.Add(new Mod(Text.AutoTeleport, InfoText.Separator + InfoText.Space + Text.Status + InfoText.Colon + InfoText.Space + (autoTeleport ? Text.On : Text.Off) + InfoText.Space + InfoText.Separator + InfoText.Space + InfoText.OpenParen + timeTeleport.ToString() + InfoText.Space + InfoText.second + InfoText.CloseParen, autoTeleport, 190));
+        list.Add(new Mod(Text.AutoTeleportList, InfoText.Separator + InfoText.Space + Text.Status + InfoText.Colon + InfoText.Space + (autoTeleport ? Text.On : Text.Off) + InfoText.Space + InfoText.Separator + InfoText.Space + InfoText.OpenParen + timeTeleport.ToString() + InfoText.Space + InfoText.second + InfoText.CloseParen, autoTeleport, 191));
+        list.Add(new Mod(Text.AutoGoHome, InfoText.Separator + InfoText.Space + Text.Status + InfoText.Colon + InfoText.Space + (LoadMap.GoHome ? Text.On : Text.Off) + InfoText.Space + InfoText.Separator, LoadMap.GoHome, 160));
         return list;
     }
     public void Paint(string text, mGraphics paint)

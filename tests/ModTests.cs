@@ -129,7 +129,7 @@ public class ModTests
         InfoMod.notification = true;
         GameScr.vCharInMap.addElement(new Char { charID = 3003, cName = "Quái Vật Xanh", cHP = 5000000 });
         GameScr.vCharInMap.addElement(new Char { charID = -1, cName = Text.Pet + " Minh" });
-        GameScr.vCharInMap.addElement(new Char { charID = -2, cName = InfoText.H + Text.Pet + " Lan" });
+        GameScr.vCharInMap.addElement(new Char { charID = -2, cName = InfoText.Hash + Text.Pet + " Lan" });
         InfoMod.listBoss.Add("not a sighting");
         string frame = Frame(InfoMod.Paint);
         Assert.Contains("tahoma_7b_red 309,118 1: Quái Vật Xanh | HP: 5,000,000", frame);
@@ -192,7 +192,7 @@ public class ModTests
     {
         It.MenuButton();
         Pick(0);
-        Assert.Equal(new[] { "Lan" + InfoText.T + "2002" }, File.ReadAllLines(Link.Teleport));
+        Assert.Equal(new[] { "Lan" + InfoText.Separator + "2002" }, File.ReadAllLines(Link.Teleport));
         Assert.Contains("[info] Đã thêm: Lan", shown.ToString());
 
         me.charFocus.cName = "Lan Mới";
