@@ -34,18 +34,18 @@ public class InfoMod : IActionListener
     /// Only Type 0 and 1 create the popup. The Button layout dereferences cmdMsg1, so it needs one
     /// of those types. Both commands report to the same listener with their own ids.
     /// </summary>
-    public static void Info(Npc NPC, string Text, string text1,string text2, IActionListener idAction, int idAction1,int idAction2, int Type, int Button)
+    public static void Info(Npc NPC, string Text, string text1,string text2, IActionListener listener, int idAction1,int idAction2, int Type, int Button)
     {
         if (Type == 0)
         {
             ChatPopup.addBigMessage(Text, 0, NPC);
-            ChatPopup.serverChatPopUp.cmdMsg1 = new Command(text1, idAction, idAction1);
+            ChatPopup.serverChatPopUp.cmdMsg1 = new Command(text1, listener, idAction1);
         }
         if (Type == 1)
         {
             NPC = new Npc(0, 0, 0, 0, 0, 0);
             ChatPopup.addBigMessage(Text, 0, NPC);
-            ChatPopup.serverChatPopUp.cmdMsg1 = new Command(text1, idAction, idAction1);
+            ChatPopup.serverChatPopUp.cmdMsg1 = new Command(text1, listener, idAction1);
         }
         if (Button == 1)
         {
@@ -58,7 +58,7 @@ public class InfoMod : IActionListener
         {
             ChatPopup.serverChatPopUp.cmdMsg1.x = GameCanvas.w / 2 - 77;
             ChatPopup.serverChatPopUp.cmdMsg1.y = GameCanvas.h - 33;
-            ChatPopup.serverChatPopUp.cmdMsg2 = new Command(text2, idAction, idAction2);
+            ChatPopup.serverChatPopUp.cmdMsg2 = new Command(text2, listener, idAction2);
             ChatPopup.serverChatPopUp.cmdMsg2.x = GameCanvas.w / 2 + 2;
             ChatPopup.serverChatPopUp.cmdMsg2.y = GameCanvas.h - 33;
         }
@@ -121,18 +121,18 @@ public class InfoMod : IActionListener
                 int y = 222;
                 // Newest first. y drops by 11 per entry, so with at most 7 entries rows run from
                 // h-222 down to h-156, above the header at h-133.
-                foreach (var Bosslist in listBoss.AsEnumerable().Reverse())
+                foreach (var entry in listBoss.AsEnumerable().Reverse())
                 {
-                    string[] value = Bosslist.Split(InfoText.SeparatorChar);
+                    string[] value = entry.Split(InfoText.SeparatorChar);
 
                     // Convert.ToDateTime must read back what NotificationBoss wrote with
                     // InfoText.TimeFormats. The time is expected as the third field after
                     // splitting on InfoText.SeparatorChar.
-                    var vs = Convert.ToDateTime(value[2]);
-                    var compare = DateTime.Now.Subtract(vs);
+                    var time = Convert.ToDateTime(value[2]);
+                    var elapsed = DateTime.Now.Subtract(time);
                     // Under 60 seconds shows seconds. Otherwise it shows the span's Minutes part,
                     // e.g. 90 s gives 1.
-                    int act = (int)compare.TotalSeconds;
+                    int seconds = (int)elapsed.TotalSeconds;
                     mFont c;
                     if (value[1].Trim().Contains(TileMap.mapName) == true)
                     {
@@ -152,7 +152,7 @@ public class InfoMod : IActionListener
                     {
                         c = mFont.tahoma_7_yellow;
                     }
-                    c.drawString(paint, value[0].Replace(InfoText.BOSS + InfoText.Space, string.Empty) + value[1].Replace(InfoText.zona, InfoText.khu) + InfoText.Space + InfoText.Separator + InfoText.Space + (act < 60 ? act.ToString() + InfoText.Space + InfoText.second + InfoText.Space : compare.Minutes.ToString() + InfoText.Space + InfoText.minute + InfoText.Space) +InfoText.before, GameCanvas.w - 11, GameCanvas.h - y, mFont.RIGHT, mFont.tahoma_7b_dark);
+                    c.drawString(paint, value[0].Replace(InfoText.BOSS + InfoText.Space, string.Empty) + value[1].Replace(InfoText.zona, InfoText.khu) + InfoText.Space + InfoText.Separator + InfoText.Space + (seconds < 60 ? seconds.ToString() + InfoText.Space + InfoText.second + InfoText.Space : elapsed.Minutes.ToString() + InfoText.Space + InfoText.minute + InfoText.Space) +InfoText.before, GameCanvas.w - 11, GameCanvas.h - y, mFont.RIGHT, mFont.tahoma_7b_dark);
                     y = y - 11;
                 }
             }

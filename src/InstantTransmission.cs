@@ -288,11 +288,11 @@ public class InstantTransmission : IActionListener
     public void Add()
     {
         // Duplicates are detected by charID only. A renamed player stays under the saved name.
-        foreach (InstantTransmissionList InstantTransmissionList in InstantTransmissionList.List)
+        foreach (InstantTransmissionList item in InstantTransmissionList.List)
         {
-            if (InstantTransmissionList.ID == Char.myCharz().charFocus.charID)
+            if (item.ID == Char.myCharz().charFocus.charID)
             {
-                InfoMod.Info(null, InfoText.Quote + InstantTransmissionList.Name + InfoText.Quote + InfoText.Space + InfoText.checkList, Text.OK, null, InfoMod.gI(), 1, 0, 1, 1);
+                InfoMod.Info(null, InfoText.Quote + item.Name + InfoText.Quote + InfoText.Space + InfoText.checkList, Text.OK, null, InfoMod.gI(), 1, 0, 1, 1);
                 return;
             }
         }
@@ -370,9 +370,9 @@ public class InstantTransmission : IActionListener
                         {
                             autoTeleport = true;
                             (follow = new Thread(new ThreadStart(InstantTransmissionAuto))).Start();
-                            for (int T = 0; T < InstantTransmissionListAuto.List.Count; T++)
+                            for (int j = 0; j < InstantTransmissionListAuto.List.Count; j++)
                             {
-                                GameScr.info1.addInfo(InfoText.follow_KI + InfoText.Enter + InstantTransmissionListAuto.List[T].Name, 0);
+                                GameScr.info1.addInfo(InfoText.follow_KI + InfoText.Enter + InstantTransmissionListAuto.List[j].Name, 0);
                             }
                             break;
                         }
