@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -41,7 +42,7 @@ public class InstantTransmission : IActionListener
             Name = name;
             ID = id;
         }
-        public static System.Collections.Generic.List<InstantTransmissionList> List = new System.Collections.Generic.List<InstantTransmissionList>();
+        public static List<InstantTransmissionList> List = new List<InstantTransmissionList>();
     }
     /// <summary>
     /// Entry of the auto-follow list, kept separately in the Link.TeleportAuto file.
@@ -55,7 +56,7 @@ public class InstantTransmission : IActionListener
             Name = name;
             ID = id;
         }
-        public static System.Collections.Generic.List<InstantTransmissionListAuto> List = new System.Collections.Generic.List<InstantTransmissionListAuto>();
+        public static List<InstantTransmissionListAuto> List = new List<InstantTransmissionListAuto>();
     }
     public static InstantTransmission gI()
     {
@@ -176,7 +177,7 @@ public class InstantTransmission : IActionListener
     /// </summary>
     private void Save()
     {
-        var lines = new System.Collections.Generic.List<string>();
+        var lines = new List<string>();
         foreach (InstantTransmissionList item in InstantTransmissionList.List)
         {
             lines.Add(item.Name + InfoText.Separator + item.ID.ToString());
@@ -189,7 +190,7 @@ public class InstantTransmission : IActionListener
     }
     private void SaveAuto()
     {
-        var lines = new System.Collections.Generic.List<string>();
+        var lines = new List<string>();
         foreach (InstantTransmissionListAuto item in InstantTransmissionListAuto.List)
         {
             lines.Add(item.Name + InfoText.Separator + item.ID.ToString());
@@ -272,14 +273,12 @@ public class InstantTransmission : IActionListener
         {
             for (int i = 0; i < InstantTransmissionListAuto.List.Count; i++)
             {
+                if (InstantTransmissionListAuto.List[i].ID != Char.myCharz().charID && GameScr.findCharInMap(InstantTransmissionListAuto.List[i].ID) == null)
                 {
-                    if (InstantTransmissionListAuto.List[i].ID != Char.myCharz().charID && GameScr.findCharInMap(InstantTransmissionListAuto.List[i].ID) == null)
-                    {
-                        Teleport(InstantTransmissionListAuto.List[i].ID);
-                        // The wait after each jump gives the map change time before the next
-                        // target is checked.
-                        Thread.Sleep(timeTeleport * 1000);
-                    }
+                    Teleport(InstantTransmissionListAuto.List[i].ID);
+                    // The wait after each jump gives the map change time before the next
+                    // target is checked.
+                    Thread.Sleep(timeTeleport * 1000);
                 }
             }
             Thread.Sleep(timeTeleport * 1000);
@@ -369,7 +368,7 @@ public class InstantTransmission : IActionListener
                         else if (Char.myCharz().arrItemBody[5].template.name.Contains(Text.Yardrat) || Char.myCharz().arrItemBag[i].template.name.Contains(Text.Yardrat))
                         {
                             autoTeleport = true;
-                            (follow = new Thread(new ThreadStart(InstantTransmissionAuto))).Start();
+                            (follow = new Thread(InstantTransmissionAuto)).Start();
                             for (int j = 0; j < InstantTransmissionListAuto.List.Count; j++)
                             {
                                 GameScr.info1.addInfo(InfoText.follow_KI + InfoText.Enter + InstantTransmissionListAuto.List[j].Name, 0);
@@ -423,7 +422,7 @@ public class InstantTransmission : IActionListener
                 else if (Char.myCharz().arrItemBody[5].template.name.Contains(Text.Yardrat) || Char.myCharz().arrItemBag[i].template.name.Contains(Text.Yardrat))
                 {
                     autoTeleport = true;
-                    (follow = new Thread(new ThreadStart(TeleportAuto))).Start();
+                    (follow = new Thread(TeleportAuto)).Start();
                     GameScr.info1.addInfo(InfoText.follow_KI + InfoText.Enter + Char.myCharz().charFocus.cName, 0);
                     break;
                 }
@@ -461,18 +460,18 @@ public class InstantTransmission : IActionListener
     /// The codes 170–173 here must match those handled in SelectMenu. Paint also relies on the
     /// Text.Delete and Text.DeleteAllList names to pick the red style.
     /// </summary>
-    public System.Collections.Generic.List<Mod> Menu()
+    public List<Mod> Menu()
     {
-        var list = new System.Collections.Generic.List<Mod>();
+        var list = new List<Mod>();
         list.Add(new Mod(Text.Function, string.Empty, true, 170));
         list.Add(new Mod(Text.List, string.Empty, true, 171));
         list.Add(new Mod(Text.Delete, string.Empty, true, 172));
         list.Add(new Mod(Text.DeleteAllList, string.Empty, true, 173));
         return list;
     }
-    public System.Collections.Generic.List<Mod> MenuMod()
+    public List<Mod> MenuMod()
     {
-        var list = new System.Collections.Generic.List<Mod>();
+        var list = new List<Mod>();
         list.Add(new Mod(Text.TeleportList, Text.Teleport, InstantTransmissionList.List.Any(), 171));
         // Both auto rows show the same autoTeleport flag because the two modes share it.
         list.Add(new Mod(Text.AutoTeleport, InfoText.Separator + InfoText.Space + Text.Status + InfoText.Colon + InfoText.Space + (autoTeleport ? Text.On : Text.Off) + InfoText.Space + InfoText.Separator + InfoText.Space + InfoText.OpenParen + timeTeleport.ToString() + InfoText.Space + InfoText.second + InfoText.CloseParen, autoTeleport, 190));
